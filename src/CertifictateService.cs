@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 
 using Ixdalin.Core.Enumerations;
 
@@ -154,7 +155,7 @@ namespace Ixdalin.RSC.SecurityCertificates
                     // in 1..65535 and the passcode is non-blank. Otherwise the empty
                     // WylessConnection made above is kept with its default values.
                     if(!string.IsNullOrWhiteSpace(v1Certificate.WylessIpAddress)
-                        && v1Certificate.WylessPort > 0 && v1Certificate.WylessPort <= 65535
+                        && v1Certificate.WylessPort > 0 && v1Certificate.WylessPort <= IPEndPoint.MaxPort
                         && !string.IsNullOrWhiteSpace(v1Certificate.ConnectionPasscode))
                     {
                         v2Certificate.WylessConnection =
