@@ -179,23 +179,23 @@ namespace Ixdalin.RSC.SecurityCertificates
                                                                                 Text = a.Text
                                                                             }).ToList();
 
-            v2Certificate.DoorInfoList = v1Certificate.DoorInfoList.Select(a => new V2.DoorInfo
+            v2Certificate.DoorInfoList = v1Certificate.DoorInfoList.Select(d => new V2.DoorInfo
                                                                             {
-                                                                                Number = a.Number,
-                                                                                Text = a.Text
+                                                                                Number = d.Number,
+                                                                                Text = d.Text
                                                                             }).ToList();
 
-            v2Certificate.OutputInfoList = v1Certificate.OutputInfoList.Select(a => new V2.OutputInfo
+            v2Certificate.OutputInfoList = v1Certificate.OutputInfoList.Select(o => new V2.OutputInfo
                                                                             {
-                                                                                Number = a.Number,
-                                                                                Text = a.Text
+                                                                                Number = o.Number,
+                                                                                Text = o.Text
                                                                             }).ToList();
 
-            v2Certificate.PointInfoList = v1Certificate.PointInfoList.Select(a => new V2.PointInfo
+            v2Certificate.PointInfoList = v1Certificate.PointInfoList.Select(p => new V2.PointInfo
                                                                             {
-                                                                                AreaNumber = a.AreaNumber,
-                                                                                Number = a.Number,
-                                                                                Text = a.Text
+                                                                                AreaNumber = p.AreaNumber,
+                                                                                Number = p.Number,
+                                                                                Text = p.Text
                                                                             }).ToList();
 
             // V1 panel users become the V2 authorized users, keeping index and name.
